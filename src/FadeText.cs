@@ -41,15 +41,14 @@ public class FadeText : MonoBehaviour
 		else if (m_Fade)
 		{
 			float newAlpha = m_Alpha - (m_Fader * Time.deltaTime);
-			// The end check uses the stored alpha, which these branches never update, so it stays
-			// 255 from Start.
-			if (m_Alpha <= m_FadeMin)
+			if (newAlpha <= m_FadeMin)
 			{
 				newAlpha = m_FadeMin;
 				m_Fade = false;
 				m_IsFading = false;
 				m_Change = 0;
 			}
+			m_Alpha = newAlpha;
 			
 			Color color = GetComponent<GUIText>().color;
 			color.a = newAlpha;
@@ -59,13 +58,14 @@ public class FadeText : MonoBehaviour
 		else
 		{		
 			float newAlpha = m_Alpha + (m_Fader * Time.deltaTime);
-			if (m_Alpha >= m_FadeMax)
+			if (newAlpha >= m_FadeMax)
 			{
 				newAlpha = m_FadeMax;
 				m_Fade = true;
 				m_IsFading = false;
 				m_Change = 0;
 			}
+			m_Alpha = newAlpha;
 			
 			Color color = GetComponent<GUIText>().color;
 			color.a = newAlpha;

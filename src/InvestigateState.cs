@@ -13,12 +13,12 @@ public class InvestigateState : BaseMonsterState {
     }
 
     /// <summary>
-    /// _Point is never set here, so the arrival check compares against its current value.
+    /// _Point is where the player was heard; the arrival check compares against it.
     /// </summary>
     public override void Initiliase() {
         BaseInitialise();
         Vector3 playerpos = Singleton<PlayerController>.Instance.gameObject.transform.position;
-        Vector2 position2D = new Vector2(playerpos.x, playerpos.y);
+        _Point = new Vector2(playerpos.x, playerpos.y);
         _Sound.PlaySound();
     }
 
@@ -36,8 +36,7 @@ public class InvestigateState : BaseMonsterState {
             else {
                 Singleton<MonsterController>.Instance.CalculateFacing(_Point);
                 float newSpeed = m_Speed * Time.deltaTime;
-                // Faces _Point but moves toward the player's current position.
-                transform.position = Vector3.MoveTowards(transform.position, Singleton<PlayerController>.Instance.gameObject.transform.position, newSpeed);
+                transform.position = Vector3.MoveTowards(transform.position, _Point, newSpeed);
             }
         }
     }
