@@ -1,6 +1,7 @@
 // A stand-in for Unity's engine, not Unity itself: the base of every engine object.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine {
     public class Object {
@@ -53,7 +54,7 @@ namespace UnityEngine {
                     continue;
                 Component copy = go.Add(component.GetType());
                 for (Type type = component.GetType(); type != typeof(Component); type = type.BaseType) {
-                    foreach (var field in type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                    foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                         field.SetValue(copy, field.GetValue(component));
                 }
             }
