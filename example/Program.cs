@@ -39,7 +39,7 @@ public static class Program {
             GUIText text = shown as GUIText;
             if (!sprite && !text)
                 continue;
-            string look = sprite ? (sprite.sprite ? sprite.sprite.name : "no sprite") : "alpha " + Math.Round(text.color.a);
+            string look = sprite ? (sprite.sprite ? sprite.sprite.name : "no sprite") : "alpha " + Math.Round(text.color.a, 2);
             Vector3 at = shown.transform.position;
             Console.WriteLine("  " + shown.name + " (" + (Math.Round(at.x, 2) + 0) + ", " + (Math.Round(at.y, 2) + 0) + ") " + look);
         }

@@ -15,7 +15,7 @@ public static class Scenes {
     private static void Title() {
         Make("StartGame", 0, 0, null).AddComponent<StartGame>();
         GameObject title = Make("Title", 0, 0, null);
-        title.AddComponent<GUIText>().color = new Color { r = 1, g = 1, b = 1, a = 255 };
+        title.AddComponent<GUIText>().color = new Color { r = 1, g = 1, b = 1, a = 1 };
         title.AddComponent<FadeText>();
     }
 

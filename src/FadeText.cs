@@ -51,7 +51,7 @@ public class FadeText : MonoBehaviour
 			m_Alpha = newAlpha;
 			
 			Color color = GetComponent<GUIText>().color;
-			color.a = newAlpha;
+			color.a = newAlpha / 255;
 			GetComponent<GUIText>().color = color;
 		}
 		// Fade in
@@ -68,7 +68,7 @@ public class FadeText : MonoBehaviour
 			m_Alpha = newAlpha;
 			
 			Color color = GetComponent<GUIText>().color;
-			color.a = newAlpha;
+			color.a = newAlpha / 255;
 			GetComponent<GUIText>().color = color;
 		}
 	}

@@ -91,9 +91,10 @@ public class MonsterController : Singleton<MonsterController> {
                     m_State.LoadGameObject(_Data);
                     m_State.Initiliase();
                 }
+                return;
             }
 
-            // Always switches to a fresh search on the scent stored in _Data, so SenseSmell must
+            // Otherwise switches to a fresh search on the scent stored in _Data, so SenseSmell must
             // call LoadGameObject before sending the message.
             m_State.Shutdown();
             m_CurrentState = MonsterState.Monster_Search;

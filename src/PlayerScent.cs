@@ -15,8 +15,9 @@ public class PlayerScent : Singleton<PlayerScent>
 	
 	protected PlayerScent () {} // guarantee this will be always a singleton only - can't use the constructor!
 	
-	void Awake ()
+	protected override void Awake ()
 	{
+		base.Awake();
 		// Starting the timer full drops a scent on the first frame.
 		m_Timer = m_DropTime;
 	}

@@ -17,12 +17,12 @@ public class SpriteAnimation : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Starts from frame 0, but that frame is not drawn until the first tick has passed.
+    /// Starts from the last frame, so the first tick wraps round and draws frame 0.
     /// </summary>
     public void Activate() {
         m_Active = true;
         m_Timer = 0.0f;
-        m_CurrentFrame = 0;
+        m_CurrentFrame = m_AnimationFrames.Length - 1;
     }
 
 	// Update is called once per frame

@@ -14,14 +14,14 @@ public class PlayerTests : LevelTest {
     public void TitleTextFadesToItsMinimumAndBackUp() {
         Host.LoadScene(0);
         GUIText text = GameObject.Find("Title").GetComponent<GUIText>();
-        float lowest = 255;
+        float lowest = 1;
         for (int i = 0; i < 450; i++) {
             Run(1);
-            Assert.InRange(text.color.a, 50, 255);
+            Assert.InRange(text.color.a, 50 / 255f, 1);
             lowest = System.Math.Min(lowest, text.color.a);
         }
-        Assert.Equal(50, lowest);
-        Assert.Equal(255, text.color.a);
+        Assert.Equal(50 / 255f, lowest);
+        Assert.Equal(1, text.color.a);
     }
 
     [Fact]
@@ -54,9 +54,9 @@ public class PlayerTests : LevelTest {
         Host.LoadScene(1);
         SpriteRenderer sprite = GameObject.Find("Player").GetComponent<SpriteRenderer>();
         Run(15, KeyCode.W);
-        Assert.Equal("Walk1", sprite.sprite.name);
+        Assert.Equal("Walk0", sprite.sprite.name);
         Run(15);
-        Assert.Equal("Idle1", sprite.sprite.name);
+        Assert.Equal("Idle0", sprite.sprite.name);
     }
 
     [Fact]
@@ -112,7 +112,7 @@ public class PlayerTests : LevelTest {
         Assert.Null(GameObject.Find("Torch"));
         Assert.Equal(8, GameObject.Find("Door").layer);
         Run(15, KeyCode.W);
-        Assert.Equal("TorchWalk1", GameObject.Find("Player").GetComponent<SpriteRenderer>().sprite.name);
+        Assert.Equal("TorchWalk0", GameObject.Find("Player").GetComponent<SpriteRenderer>().sprite.name);
     }
 
     [Fact]
