@@ -13,7 +13,6 @@ public class PlayerAnimationController : Singleton<PlayerAnimationController> {
 
 	// Use this for initialization
 	void Start () {
-        AnimationStates currentState = AnimationStates.Idle;
 
 	}
 	
